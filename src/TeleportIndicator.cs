@@ -1,0 +1,191 @@
+using System;
+using SharpDX;
+using System.Drawing;
+using EnsoulSharp.SDK;
+using InfoColor = SharpDX.Color;
+using EnsoulSharp.SDK.Teleport;
+using EnsoulSharp.SDK.Rendering;
+using EnsoulSharp.SDK.Rendering.Caches;
+
+public sealed class TeleportIndicator
+{
+    private TeleportStatus _status;
+    private float _lastUpdate;
+    private float _lastNonUpdate;
+
+    private int _delay;
+    private float _startTick;
+    private float _endTick;
+    private float _barPercent;
+    private Vector2 _barPosition;
+    private int _duration;
+
+    public TeleportIndicator()
+    {
+        SetStatus(TeleportStatus.Unknown);
+    }
+
+    #region Get + Set
+
+    public int GetDelay()
+    {
+        return _delay;
+    }
+
+    public void SetDelay(int value)
+    {
+        _delay = value;
+    }
+
+    public float GetStartTick()
+    {
+        return _startTick;
+    }
+
+    public void SetStartTick(float value)
+    {
+        _startTick = value;
+    }
+
+    public float GetEndTick()
+    {
+        return _endTick;
+    }
+
+    public void SetEndTick(float value)
+    {
+        _endTick = value;
+    }
+
+    public float GetBarPercent()
+    {
+        return _barPercent;
+    }
+
+    public void SetBarPercent(float value)
+    {
+        _barPercent = value;
+    }
+
+    public Vector2 GetBarPosition()
+    {
+        return _barPosition;
+    }
+
+    public void SetBarPosition(Vector2 value)
+    {
+        _barPosition = value;
+    }
+
+    public int GetDuration()
+    {
+        return _duration;
+    }
+
+    public void SetDuration(int value)
+    {
+        _duration = value;
+    }
+
+    public TeleportStatus GetStatus()
+    {
+        return _status;
+    }
+
+    public void SetStatus(TeleportStatus value)
+    {
+        _status = value;
+        _lastUpdate = _lastNonUpdate;
+        _lastNonUpdate = Variables.TickCount;
+    }
+    #endregion
+
+    public float GetRemainingTime()
+    {
+        switch (GetStatus())
+        {
+            case TeleportStatus.Start:
+                return Variables.TickCount - _lastNonUpdate; // How Long Recalling
+            case TeleportStatus.Abort:
+                if ((Variables.TickCount - _lastNonUpdate) > GetDelay())
+                {
+                    return 0f;
+                }
+                return _lastNonUpdate - _lastUpdate; // Recall Aborted After
+            case TeleportStatus.Finish:
+                if ((Variables.TickCount - _lastNonUpdate) > GetDelay())
+                {
+                    return 0f;
+                }
+                return _lastNonUpdate - _lastUpdate; // Recall Ended After
+        }
+        return 0f;
+    }
+
+    public InfoColor GetColor(bool isSelf)
+    {
+        switch (GetStatus())
+        {
+            case TeleportStatus.Start:
+                return isSelf ? InfoColor.Beige : InfoColor.White;
+            case TeleportStatus.Abort:
+                return isSelf ? InfoColor.GreenYellow : InfoColor.White;
+            case TeleportStatus.Finish:
+                return isSelf ? InfoColor.Red : InfoColor.Yellow;
+            case TeleportStatus.Unknown:
+            default:
+                return isSelf ? InfoColor.Black : InfoColor.White;
+        }
+    }
+
+    public bool UpdateBar(bool update)
+    {
+        var animDuration = GetStatus() == TeleportStatus.Start ? GetDuration() + GetDelay() : GetDelay();
+        if (_lastNonUpdate + animDuration <= Variables.TickCount)
+        {
+            SetStartTick(0);
+            _lastNonUpdate = 0f;
+            return false;
+        }
+        if (update)
+        {
+            var durationCalc = (GetStartTick() > 0 ? GetStartTick() : Variables.TickCount) - GetEndTick();
+            SetBarPercent(Math.Max(2, (durationCalc / GetDuration() * 100) > 100 ? 100 : (durationCalc / GetDuration() * 100)));
+            SetBarPosition(new Vector2(UiState.TeleportBarStyle.TeleportSize.X + (UiState.IsWideScreen ? 430 : 360) * GetBarPercent() / 100, UiState.TeleportBarStyle.TeleportSize.Y));
+        }
+        return true;
+    }
+
+    public void OnTeleport(TeleportEventArgs args)
+    {
+        SetDuration(args.Duration);
+        SetStatus(args.Status);
+
+        if (args.Status == TeleportStatus.Start)
+        {
+            SetStartTick(0);
+            SetEndTick(Variables.TickCount);
+        }
+        else if (args.Status == TeleportStatus.Finish)
+        {
+            SetStartTick(Variables.TickCount);
+        }
+        else if (args.Status == TeleportStatus.Abort)
+        {
+            SetStartTick(0);
+        }
+    }
+
+    public void DrawLine(LineCache lineTexture) // Bar
+    {        
+        LineRender.Draw(lineTexture, UiState.TeleportBarStyle.TeleportSize + UiState.TeleportBarStyle.IconGap, GetBarPosition(), UiState.TeleportBarStyle.GetTeleportColor(GetStatus()), UiState.IsWideScreen ? 21 : 19);
+    }
+
+    public void DrawLabel(SpriteCache spriteInformation, FontCache fontInformation)
+    {
+        SpriteRender.Draw(spriteInformation, GetBarPosition());
+
+        var fontStart = Math.Round(GetBarPercent()) + "%";
+        TextRender.Draw(fontInformation, fontStart, GetBarPosition() + UiState.TeleportBarStyle.BarSize, InfoColor.White);
+    }
+}
