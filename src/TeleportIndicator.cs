@@ -172,7 +172,7 @@ public sealed class TeleportIndicator
         }
         else if (args.Status == TeleportStatus.Abort)
         {
-            SetStartTick(0);
+            SetStartTick(Variables.TickCount);
         }
     }
 

@@ -98,12 +98,15 @@ public sealed class TeleportTracker
             case TeleportStatus.Finish:
                 SetTickStamp(Variables.TickCount);
                 break;
-            case TeleportStatus.Abort:
+            case TeleportStatus.Start:
                 SetLastPosition(UiState.EnemySpawnPosition);
                 SetEndPosition(position);
                 SetStartPosition(position);
                 SetTickStamp(Variables.TickCount);
                 SetIsActive(true);
+                break;
+            case TeleportStatus.Abort:
+                SetIsActive(false);
                 break;
             default:
                 break;

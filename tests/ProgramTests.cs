@@ -83,10 +83,10 @@ public class ProgramTests
     }
 
     [Fact]
-    public void EnemyAbortPutsItsTrackerAtTheEnemySpawn()
+    public void EnemyRecallPutsItsTrackerAtTheEnemySpawnUntilAborted()
     {
         Variables.TickCount = 20000;
-        Game.RaiseTeleport(Enemy, new TeleportEventArgs { Status = TeleportStatus.Abort });
+        Game.RaiseTeleport(Enemy, new TeleportEventArgs { Status = TeleportStatus.Start });
 
         var tracker = Program.Trackers[Enemy];
         Assert.Equal(EnemySpawn, tracker.GetLastPosition());
@@ -94,6 +94,9 @@ public class ProgramTests
         Assert.Equal(Enemy.Position, tracker.GetEndPosition());
         Assert.Equal(20000, tracker.GetTickStamp());
         Assert.True(tracker.GetIsActive());
+
+        Game.RaiseTeleport(Enemy, new TeleportEventArgs { Status = TeleportStatus.Abort });
+        Assert.False(tracker.GetIsActive());
     }
 
     [Theory]
@@ -111,6 +114,9 @@ public class ProgramTests
 
         indicator.SetDelay(2000);
         indicator.OnTeleport(new TeleportEventArgs { Status = end, Duration = 8000 });
+        Variables.TickCount = 34000;
+        Assert.True(indicator.UpdateBar(true));
+        Assert.Equal(37.5f, indicator.GetBarPercent());
         Variables.TickCount = 35000;
         Assert.Equal(3000f, indicator.GetRemainingTime());
         Assert.Equal(end == TeleportStatus.Finish ? Color.Red : Color.GreenYellow, indicator.GetColor(true));
