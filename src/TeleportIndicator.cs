@@ -151,7 +151,7 @@ public sealed class TeleportIndicator
         {
             var durationCalc = (GetStartTick() > 0 ? GetStartTick() : Variables.TickCount) - GetEndTick();
             SetBarPercent(Math.Max(2, (durationCalc / GetDuration() * 100) > 100 ? 100 : (durationCalc / GetDuration() * 100)));
-            SetBarPosition(new Vector2(UiState.TeleportBarStyle.TeleportSize.X + (UiState.IsWideScreen ? 430 : 360) * GetBarPercent() / 100, UiState.TeleportBarStyle.TeleportSize.Y));
+            SetBarPosition(new Vector2(UiState.TeleportBarStyle.BarStart.X + (UiState.IsWideScreen ? 430 : 360) * GetBarPercent() / 100, UiState.TeleportBarStyle.BarStart.Y));
         }
         return true;
     }
@@ -178,7 +178,7 @@ public sealed class TeleportIndicator
 
     public void DrawLine(LineCache lineTexture) // Bar
     {        
-        LineRender.Draw(lineTexture, UiState.TeleportBarStyle.TeleportSize + UiState.TeleportBarStyle.IconGap, GetBarPosition(), UiState.TeleportBarStyle.GetTeleportColor(GetStatus()), UiState.IsWideScreen ? 21 : 19);
+        LineRender.Draw(lineTexture, UiState.TeleportBarStyle.BarStart + UiState.TeleportBarStyle.IconGap, GetBarPosition(), UiState.TeleportBarStyle.GetTeleportColor(GetStatus()), UiState.IsWideScreen ? 21 : 19);
     }
 
     public void DrawLabel(SpriteCache spriteInformation, FontCache fontInformation)
@@ -186,6 +186,6 @@ public sealed class TeleportIndicator
         SpriteRender.Draw(spriteInformation, GetBarPosition());
 
         var fontStart = Math.Round(GetBarPercent()) + "%";
-        TextRender.Draw(fontInformation, fontStart, GetBarPosition() + UiState.TeleportBarStyle.BarSize, InfoColor.White);
+        TextRender.Draw(fontInformation, fontStart, GetBarPosition() + UiState.TeleportBarStyle.LabelOffset, InfoColor.White);
     }
 }

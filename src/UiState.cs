@@ -19,13 +19,13 @@ public static class UiState
     public static class TeleportBarStyle
     {
         // The bar's left end on screen.
-        public static readonly Vector2 TeleportSize = new Vector2(745, 820);
+        public static readonly Vector2 BarStart = new Vector2(745, 820);
 
         // Offset from the left end where the bar's line starts.
         public static readonly Vector2 IconGap = new Vector2(4, 0);
 
         // Offset of the percent label from the bar's end.
-        public static readonly Vector2 BarSize = new Vector2(-12, -30);
+        public static readonly Vector2 LabelOffset = new Vector2(-12, -30);
 
         public static Color GetTeleportColor(TeleportStatus status)
         {
