@@ -10,8 +10,8 @@ using EnsoulSharp.SDK.Rendering.Caches;
 public sealed class TeleportIndicator
 {
     private TeleportStatus _status;
-    private float _lastUpdate;
-    private float _lastNonUpdate;
+    private float _previousStatusTick;
+    private float _statusTick;
 
     private int _delay;
     private float _startTick;
@@ -95,8 +95,8 @@ public sealed class TeleportIndicator
     public void SetStatus(TeleportStatus value)
     {
         _status = value;
-        _lastUpdate = _lastNonUpdate;
-        _lastNonUpdate = Variables.TickCount;
+        _previousStatusTick = _statusTick;
+        _statusTick = Variables.TickCount;
     }
     #endregion
 
@@ -105,19 +105,19 @@ public sealed class TeleportIndicator
         switch (GetStatus())
         {
             case TeleportStatus.Start:
-                return Variables.TickCount - _lastNonUpdate; // How Long Recalling
+                return Variables.TickCount - _statusTick; // How Long Recalling
             case TeleportStatus.Abort:
-                if ((Variables.TickCount - _lastNonUpdate) > GetDelay())
+                if ((Variables.TickCount - _statusTick) > GetDelay())
                 {
                     return 0f;
                 }
-                return _lastNonUpdate - _lastUpdate; // Recall Aborted After
+                return _statusTick - _previousStatusTick; // Recall Aborted After
             case TeleportStatus.Finish:
-                if ((Variables.TickCount - _lastNonUpdate) > GetDelay())
+                if ((Variables.TickCount - _statusTick) > GetDelay())
                 {
                     return 0f;
                 }
-                return _lastNonUpdate - _lastUpdate; // Recall Ended After
+                return _statusTick - _previousStatusTick; // Recall Ended After
         }
         return 0f;
     }
@@ -141,10 +141,10 @@ public sealed class TeleportIndicator
     public bool UpdateBar(bool update)
     {
         var animDuration = GetStatus() == TeleportStatus.Start ? GetDuration() + GetDelay() : GetDelay();
-        if (_lastNonUpdate + animDuration <= Variables.TickCount)
+        if (_statusTick + animDuration <= Variables.TickCount)
         {
             SetStartTick(0);
-            _lastNonUpdate = 0f;
+            _statusTick = 0f;
             return false;
         }
         if (update)
