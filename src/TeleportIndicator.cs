@@ -100,7 +100,7 @@ public sealed class TeleportIndicator
     }
     #endregion
 
-    public float GetRemainingTime()
+    public float GetElapsedTime()
     {
         switch (GetStatus())
         {
@@ -149,8 +149,8 @@ public sealed class TeleportIndicator
         }
         if (update)
         {
-            var durationCalc = (GetStartTick() > 0 ? GetStartTick() : Variables.TickCount) - GetEndTick();
-            SetBarPercent(Math.Max(2, (durationCalc / GetDuration() * 100) > 100 ? 100 : (durationCalc / GetDuration() * 100)));
+            var elapsed = (GetStartTick() > 0 ? GetStartTick() : Variables.TickCount) - GetEndTick();
+            SetBarPercent(Math.Max(2, (elapsed / GetDuration() * 100) > 100 ? 100 : (elapsed / GetDuration() * 100)));
             SetBarPosition(new Vector2(UiState.TeleportBarStyle.BarStart.X + (UiState.IsWideScreen ? 430 : 360) * GetBarPercent() / 100, UiState.TeleportBarStyle.BarStart.Y));
         }
         return true;
@@ -185,7 +185,7 @@ public sealed class TeleportIndicator
     {
         SpriteRender.Draw(spriteInformation, GetBarPosition());
 
-        var fontStart = Math.Round(GetBarPercent()) + "%";
-        TextRender.Draw(fontInformation, fontStart, GetBarPosition() + UiState.TeleportBarStyle.LabelOffset, InfoColor.White);
+        var percentText = Math.Round(GetBarPercent()) + "%";
+        TextRender.Draw(fontInformation, percentText, GetBarPosition() + UiState.TeleportBarStyle.LabelOffset, InfoColor.White);
     }
 }

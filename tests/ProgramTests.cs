@@ -108,7 +108,7 @@ public class ProgramTests
         Variables.TickCount = 30000;
         indicator.OnTeleport(new TeleportEventArgs { Status = TeleportStatus.Start, Duration = 8000 });
         Variables.TickCount = 33000;
-        Assert.Equal(3000f, indicator.GetRemainingTime());
+        Assert.Equal(3000f, indicator.GetElapsedTime());
         Assert.Equal(Color.Beige, indicator.GetColor(true));
         Assert.Equal(Color.White, indicator.GetColor(false));
 
@@ -118,11 +118,11 @@ public class ProgramTests
         Assert.True(indicator.UpdateBar(true));
         Assert.Equal(37.5f, indicator.GetBarPercent());
         Variables.TickCount = 35000;
-        Assert.Equal(3000f, indicator.GetRemainingTime());
+        Assert.Equal(3000f, indicator.GetElapsedTime());
         Assert.Equal(end == TeleportStatus.Finish ? Color.Red : Color.GreenYellow, indicator.GetColor(true));
         Assert.Equal(end == TeleportStatus.Finish ? Color.Yellow : Color.White, indicator.GetColor(false));
 
         Variables.TickCount = 35001;
-        Assert.Equal(0f, indicator.GetRemainingTime());
+        Assert.Equal(0f, indicator.GetElapsedTime());
     }
 }
