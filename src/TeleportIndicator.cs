@@ -150,7 +150,7 @@ public sealed class TeleportIndicator
         if (update)
         {
             var elapsed = (GetStartTick() > 0 ? GetStartTick() : Variables.TickCount) - GetEndTick();
-            SetBarPercent(Math.Max(2, (elapsed / GetDuration() * 100) > 100 ? 100 : (elapsed / GetDuration() * 100)));
+            SetBarPercent(Math.Max(2, Math.Min(100, elapsed / GetDuration() * 100)));
             SetBarPosition(new Vector2(UiState.TeleportBarStyle.BarStart.X + (UiState.IsWideScreen ? 430 : 360) * GetBarPercent() / 100, UiState.TeleportBarStyle.BarStart.Y));
         }
         return true;
