@@ -20,19 +20,17 @@ internal sealed class AttackRangeDrawer
 
     public AttackRangeDrawer(Menu rootMenu)
     {
-        var addAttackRangeMenu = rootMenu.Add(new Menu("ShowAttackRange", "Attack range"));
+        var attackRangeMenu = rootMenu.Add(new Menu("ShowAttackRange", "Attack range"));
 
-        var turretRangeMenu = addAttackRangeMenu.Add(new Menu("Turret", "Turret attack range"));
-        turretRangeMenu.Add(new MenuBool("Ally", "Displays the attack range of ally turrets"));
-        turretRangeMenu.Add(new MenuBool("Enemy", "Displays the attack range of enemy turrets"));
-        turretRangeMenu.Add(new MenuBool("Enabled", "Enabled"));
-        turretMenu = turretRangeMenu;
+        turretMenu = attackRangeMenu.Add(new Menu("Turret", "Turret attack range"));
+        turretMenu.Add(new MenuBool("Ally", "Displays the attack range of ally turrets"));
+        turretMenu.Add(new MenuBool("Enemy", "Displays the attack range of enemy turrets"));
+        turretMenu.Add(new MenuBool("Enabled", "Enabled"));
 
-        var heroRangeMenu = addAttackRangeMenu.Add(new Menu("Hero", "Hero attack range"));
-        heroRangeMenu.Add(new MenuBool("Ally", "Displays the attack range of allied heroes"));
-        heroRangeMenu.Add(new MenuBool("Enemy", "Show enemy hero attack range"));
-        heroRangeMenu.Add(new MenuBool("Enabled", "Enabled"));
-        heroMenu = heroRangeMenu;
+        heroMenu = attackRangeMenu.Add(new Menu("Hero", "Hero attack range"));
+        heroMenu.Add(new MenuBool("Ally", "Displays the attack range of allied heroes"));
+        heroMenu.Add(new MenuBool("Enemy", "Show enemy hero attack range"));
+        heroMenu.Add(new MenuBool("Enabled", "Enabled"));
 
         // Each constructed instance registers its own draw handler, so building two would draw
         // every circle twice.
