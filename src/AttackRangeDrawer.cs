@@ -57,7 +57,7 @@ internal sealed class AttackRangeDrawer
                 foreach (var turret in GameObjects.EnemyTurrets.Where(t => t?.IsValid == true && t.IsValid() && !t.IsDead
                     && t.Distance(GameObjects.Player) < 1500))
                 {
-                    CircleRender.Draw(turret.Position, 900f, System.Drawing.Color.FromArgb(255, 255, 0, 0).ToSharpDxColor(), 2);
+                    CircleRender.Draw(turret.Position, 900f, Color.FromArgb(255, 255, 0, 0).ToSharpDxColor(), 2);
                 }
             }
 
@@ -67,7 +67,7 @@ internal sealed class AttackRangeDrawer
                 foreach (var turret in GameObjects.AllyTurrets.Where(t => t?.IsValid == true && t.IsValid() && !t.IsDead
                        && t.Distance(GameObjects.Player) < 1500))
                 {
-                    CircleRender.Draw(turret.Position, 900f, System.Drawing.Color.FromArgb(255, 0, 149, 255).ToSharpDxColor(), 2);
+                    CircleRender.Draw(turret.Position, 900f, Color.FromArgb(255, 0, 149, 255).ToSharpDxColor(), 2);
                 }
             }
         }
