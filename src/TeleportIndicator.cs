@@ -166,11 +166,7 @@ public sealed class TeleportIndicator
             SetStartTick(0);
             SetEndTick(Variables.TickCount);
         }
-        else if (args.Status == TeleportStatus.Finish)
-        {
-            SetStartTick(Variables.TickCount);
-        }
-        else if (args.Status == TeleportStatus.Abort)
+        else if (args.Status == TeleportStatus.Finish || args.Status == TeleportStatus.Abort)
         {
             SetStartTick(Variables.TickCount);
         }
